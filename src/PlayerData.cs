@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class PlayerData {
+
+    private static PlayerData pd;
+
+    private PlayerData()
+    {
+    }
+
+    /// <summary>
+    /// Created lazily on first access; holds no state, every value lives in PlayerPrefs.
+    /// </summary>
+    public static PlayerData Instance
+    {
+        get
+        {
+            if (pd==null)
+            {
+                return pd = new PlayerData();
+            }
+            return pd;
+        }
+    }
+
+    public void setProperty(PlayerEnum pEnum, int val)
+    {
+        // The key is the enum member's name, so renaming a member loses its saved value; missing
+        // keys read as 0.
+        PlayerPrefs.SetInt(pEnum.ToString(),val);
+    }
+    public int getProperty(PlayerEnum pEnum)
+    {
+         return  PlayerPrefs.GetInt(pEnum.ToString());
+    }
+}

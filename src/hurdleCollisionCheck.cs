@@ -1,0 +1,38 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class hurdleCollisionCheck : MonoBehaviour
+{
+	void Start()
+	{
+
+	}
+
+	void Update()
+	{
+
+	}
+
+	IEnumerator gameOver()
+	{
+		yield return new WaitForSeconds(4f);
+		GuiController.gameOver = true;
+	}
+	private void Vibrate()
+	{
+		Handheld.Vibrate();
+	}
+	/// <summary>
+	/// A hit from "Motorbike" vibrates and sets gameOver 4 seconds later. missionComplete is
+	/// checked only at the hit, and each hit starts another timer.
+	/// </summary>
+	void OnCollisionEnter(Collision c)
+	{
+		if (c.gameObject.name == "Motorbike" && !GuiController.missionComplete)
+		{
+			Vibrate();
+			StartCoroutine(gameOver());
+		}
+	}
+}

@@ -1,0 +1,62 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class levelNumber : MonoBehaviour
+{
+	/// <summary>
+	/// Shows the level number only in "Level" mode. Levels 1 to 10 show their own number, and any
+	/// other value, including 11 to 16, shows "1".
+	/// </summary>
+	void Start()
+	{
+		if (LevelSelection_Script.modeSelection == "Level")
+		{
+			switch (myLevelSelection.levelNumber)
+			{
+				case (1):
+					transform.GetComponent<Text>().text = "1";
+					break;
+				case (2):
+					transform.GetComponent<Text>().text = "2";
+					break;
+				case (3):
+					transform.GetComponent<Text>().text = "3";
+					break;
+				case (4):
+					transform.GetComponent<Text>().text = "4";
+					break;
+				case (5):
+					transform.GetComponent<Text>().text = "5";
+					break;
+				case (6):
+					transform.GetComponent<Text>().text = "6";
+					break;
+				case (7):
+					transform.GetComponent<Text>().text = "7";
+					break;
+				case (8):
+					transform.GetComponent<Text>().text = "8";
+					break;
+				case (9):
+					transform.GetComponent<Text>().text = "9";
+					break;
+				case (10):
+					transform.GetComponent<Text>().text = "10";
+					break;
+				default:
+					transform.GetComponent<Text>().text = "1";
+					break;
+			}
+		}
+		else
+		{
+			// In any other mode the label is left blank.
+			transform.GetComponent<Text>().text = string.Empty;
+		}
+	}
+
+	void Update()
+	{
+
+	}
+}
