@@ -1,5 +1,12 @@
 using UnityEngine;
 
+public enum CycleEnums
+{
+	boost,
+	protect,
+	brake,
+}
+
 /// <summary>
 /// Static broadcast point for power-up events.
 /// </summary>

@@ -159,7 +159,7 @@ public class GuiController : MonoBehaviour {
     }
     void OnSceneLoaded(Scene scene, LoadSceneMode mode)
     {
-        Debug.Log(myLevelSelection.levelNumber);
+        Debug.Log(MainMenu_Script.levelNumber);
 
     }
     void winButtons()
@@ -529,7 +529,7 @@ public class GuiController : MonoBehaviour {
                     LevelSelection_Script.loadedLevelName = "_Mountain Game 1";
                     loadingPanel.SetActive(true);
                 }
-                if (myLevelSelection.levelNumber > 8 && myLevelSelection.levelNumber <= 16)
+                if (MainMenu_Script.levelNumber > 8 && MainMenu_Script.levelNumber <= 16)
                 {
                     Debug.Log("Log OF the TERRAIN");
                     SceneManager.LoadScene("_Mountain Game");
@@ -569,7 +569,7 @@ public class GuiController : MonoBehaviour {
                     LevelSelection_Script.loadedLevelName = "_Mountain Game 1";
                     loadingPanel.SetActive(true);
                 }
-                if (myLevelSelection.levelNumber > 8 && myLevelSelection.levelNumber <= 16)
+                if (MainMenu_Script.levelNumber > 8 && MainMenu_Script.levelNumber <= 16)
                 {
                     Debug.Log("Log OF the TERRAIN");
                     SceneManager.LoadScene("_Mountain Game");
@@ -592,15 +592,15 @@ public class GuiController : MonoBehaviour {
             {
                 Debug.Log(PlayerPrefs.GetInt("UnLockForGame"));
                 // After level 16, the level number wraps back to 1.
-                if (myLevelSelection.levelNumber >= 16)
+                if (MainMenu_Script.levelNumber >= 16)
                 {
                    
-                    myLevelSelection.levelNumber = 1;
+                    MainMenu_Script.levelNumber = 1;
                 }
                 else
                 {
                     Debug.Log("Level number incremnt");
-                    myLevelSelection.levelNumber++;
+                    MainMenu_Script.levelNumber++;
                     
                 }
 
@@ -621,7 +621,7 @@ public class GuiController : MonoBehaviour {
                     loadingPanel.SetActive(true);
 
                 }
-                else if (myLevelSelection.levelNumber > 8 && myLevelSelection.levelNumber <= 16)
+                else if (MainMenu_Script.levelNumber > 8 && MainMenu_Script.levelNumber <= 16)
                 {
                     SceneManager.LoadScene("_Mountain Game");
                     loadingPanel.SetActive(true);
@@ -646,7 +646,7 @@ public class GuiController : MonoBehaviour {
                     loadingPanel.SetActive(true);
 
                 }
-                else if (PlayerPrefs.GetInt("UnLockForGame") > 8 && myLevelSelection.levelNumber <= 16)
+                else if (PlayerPrefs.GetInt("UnLockForGame") > 8 && MainMenu_Script.levelNumber <= 16)
                 {
                     Time.timeScale = 1;
                     LevelSelection_Script.loadedLevelName = "_Mountain Game";

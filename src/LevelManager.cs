@@ -28,9 +28,9 @@ public class LevelManager : MonoBehaviour
         }
         else
         {
-            // Test mode turns on child positionTest but uses StartPosition[positionTest - 1], so
-            // positionTest must be at least 1.
-            transform.GetChild(positionTest).gameObject.SetActive(true);
+            // Test mode pairs child positionTest - 1 with StartPosition[positionTest - 1], as
+            // normal play does, so positionTest must be at least 1.
+            transform.GetChild(positionTest - 1).gameObject.SetActive(true);
             Bike.transform.rotation = StartPosition[positionTest - 1].rotation;
             Bike.transform.position = StartPosition[positionTest - 1].position;
         }

@@ -114,6 +114,7 @@ public class MainMenu_Script : MonoBehaviour
     /// </summary>
     public void LevelSelection(int index) {
         GameStateManager._instance().currentLevel(index);
+        levelNumber = index;
         SoundManager._instent.playBtnSound();
         ModeSelection.SetActive(true);
         LevelSelectionPnl.SetActive(false);

@@ -32,6 +32,7 @@ public class PlayerAnimator : MonoBehaviour
 	{
 	 // Random.Range with ints excludes the max, so rand is 0 or 1.
 	 rand = Random.Range(0, 2);
+	 StartCoroutine("AudioOneToAudioTwo");
 
 	}
 

@@ -1,6 +1,23 @@
 using UnityEngine;
 
+public enum PlayerEnum
+{
+    Mode,
+}
+/// <summary>
+/// The stored mode: 0 normal play, 1 VR.
+/// </summary>
+public enum Mode
+{
+    EASY_MODE,
+}
+
 public class PlayerData {
+
+    /// <summary>
+    /// Which selection panel MenuController opens: 0 rider, 1 bike.
+    /// </summary>
+    public static int menuProperty;
 
     private static PlayerData pd;
 

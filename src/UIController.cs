@@ -175,6 +175,7 @@ public class UIController : MonoBehaviour {
         // Saves level + 1 as the current level before reloading; LevelManager reads it in the new
         // scene.
         GameStateManager._instance().currentLevel(GameStateManager._instance().getCurrentLevel() + 1);
+        MainMenu_Script.levelNumber = GameStateManager._instance().getCurrentLevel();
         btnRetry();
     }
 

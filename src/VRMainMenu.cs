@@ -25,6 +25,7 @@ public class VRMainMenu : MonoBehaviour
         SceneManager.LoadSceneAsync("_Mountain Game 1");
         loading.SetActive(true);
         GameStateManager._instance().currentLevel(1);
+        MainMenu_Script.levelNumber = 1;
         Debug.Log("Call");
     }
         public void vrExit()

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Sets up the level in myLevelSelection.levelNumber. It enables that level's checkpoints, places
+/// Sets up the level in MainMenu_Script.levelNumber. It enables that level's checkpoints, places
 /// the rider, fills in the texts and steers the guide arrow every frame.
 /// </summary>
 public class dialogueScript : MonoBehaviour
@@ -85,7 +85,7 @@ public class dialogueScript : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
-        if (myLevelSelection.levelNumber ==2)
+        if (MainMenu_Script.levelNumber ==2)
         {
             raceLevelObjects.SetActive(true);
             // "Text_Level" must be active when this runs, or Find returns null and this line
@@ -104,7 +104,7 @@ public class dialogueScript : MonoBehaviour
             time3.transform.localScale =  new Vector2(1f, 1f);
         }
         // A level number outside 1 to 16 enables no checkpoint.
-        switch (myLevelSelection.levelNumber)
+        switch (MainMenu_Script.levelNumber)
 		{
 			case 1:
 				midObj1.SetActive(true);
@@ -174,7 +174,7 @@ public class dialogueScript : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		switch (myLevelSelection.levelNumber)
+		switch (MainMenu_Script.levelNumber)
 		{
 			case 1:
 				mainPlayer.transform.position = collegeStart.position;
@@ -291,7 +291,7 @@ public class dialogueScript : MonoBehaviour
 	/// </summary>
 	void Update()
 	{
-		switch (myLevelSelection.levelNumber)
+		switch (MainMenu_Script.levelNumber)
 		{
 			case 1:
 				if (midCheck.bend1 == false)

@@ -11,7 +11,7 @@ public class levelNumber : MonoBehaviour
 	{
 		if (LevelSelection_Script.modeSelection == "Level")
 		{
-			switch (myLevelSelection.levelNumber)
+			switch (MainMenu_Script.levelNumber)
 			{
 				case (1):
 					transform.GetComponent<Text>().text = "1";

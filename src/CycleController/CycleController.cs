@@ -159,10 +159,11 @@ namespace CycleController
 
             // Starts the race with the brakes on, so the bike stays still until input arrives.
             Brake(_cycleSetting.brake);
+            CycleEvents.CycleToDO += CycleEvents_CycleToDO;
         }
 
         /// <summary>
-        /// Expects to be subscribed to CycleEvents.CycleToDO; the behaviour argument is ignored.
+        /// Subscribed to CycleEvents.CycleToDO in Start; the behaviour argument is ignored.
         /// </summary>
         private void CycleEvents_CycleToDO(CycleEnums cycleEnums, MonoBehaviour behaviour)
         {
@@ -538,6 +539,7 @@ namespace CycleController
 
         private void OnDestroy()
         {
+            CycleEvents.CycleToDO -= CycleEvents_CycleToDO;
         }
     }
 }

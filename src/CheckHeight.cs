@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CheckHeight : MonoBehaviour
+{
+	public static bool HighJump;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class VRCamera : MonoBehaviour
+{
+	public static bool isBike;
+}
