@@ -8,7 +8,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-namespace Example
+namespace ExampleHost
 {
     public static class Program
     {
@@ -129,12 +129,15 @@ namespace Example
             }
         }
 
-        /// <summary>call OBJECT METHOD [ARG]: the object's name may hold spaces, so the longest name that exists wins.</summary>
+        /// <summary>
+        /// call OBJECT METHOD [ARG]: the object's name may hold spaces, so the longest name that
+        /// exists wins. A button may call a script on a hidden panel, as a Unity button can.
+        /// </summary>
         static void Call(string[] words)
         {
             for (int split = words.Length - 1; split >= 1; split--)
             {
-                GameObject go = Named(string.Join(" ", words.Take(split)), false);
+                GameObject go = Named(string.Join(" ", words.Take(split)), true);
                 if (go == null)
                 {
                     continue;
@@ -149,7 +152,7 @@ namespace Example
                 Host.Step();
                 return;
             }
-            Console.WriteLine("no active object for: call " + string.Join(" ", words));
+            Console.WriteLine("no object for: call " + string.Join(" ", words));
         }
 
         static void Show()

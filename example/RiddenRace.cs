@@ -1,5 +1,5 @@
 // "_Mountain Game 1", the ridden race: a terrain whose textures change along the way, the bike,
-// two levels (finish, a Stone beside the line, one pickup of each power-up), two AI riders, the
+// eight levels (finish, a Stone beside the line, one pickup of each power-up), two AI riders, the
 // race panels, the level clock and the 3-2-1 start.
 using System.Collections.Generic;
 using System.Linq;
@@ -8,9 +8,9 @@ using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;
 using UnityStandardAssets.SceneUtils;
-using static Example.Kit;
+using static ExampleHost.Kit;
 
-namespace Example
+namespace ExampleHost
 {
     public static partial class Scenes
     {
@@ -21,28 +21,28 @@ namespace Example
         }
 
         /// <summary>
-        /// Texture layer by distance north: 0 (dirt) before z 20, 1 (grass) to z 40, 2 (mud, where
-        /// skids mark) to z 50, then dirt again.
+        /// Texture layer by distance north, in 5 m cells: 0 (dirt) before z 20, 1 (grass) to z 40,
+        /// 2 (mud, where skids mark) to z 50, then dirt again.
         /// </summary>
         static void Ground()
         {
             Terrain terrain = Obj<Terrain>("Terrain");
             terrain.transform.position = new Vector3(-50, 0, -50);
-            terrain.terrainData.size = new Vector3(200, 20, 200);
-            float[,,] map = new float[200, 200, 3];
-            for (int z = 0; z < 200; z++)
+            terrain.terrainData.size = new Vector3(400, 20, 200);
+            float[,,] map = new float[40, 80, 3];
+            for (int z = 0; z < 40; z++)
             {
-                float north = z - 50;
+                float north = z * 5 - 50;
                 int layer = north >= 20 && north < 40 ? 1 : north >= 40 && north < 50 ? 2 : 0;
-                for (int x = 0; x < 200; x++)
+                for (int x = 0; x < 80; x++)
                 {
                     map[z, x, layer] = 1f;
                 }
             }
             terrain.terrainData.SetAlphamaps(0, 0, map);
             Collider ground = terrain.gameObject.AddComponent<TerrainCollider>();
-            ground.size = new Vector3(200, 1, 200);
-            ground.center = new Vector3(100, -0.5f, 100);
+            ground.size = new Vector3(400, 1, 200);
+            ground.center = new Vector3(200, -0.5f, 100);
         }
 
         static void RiddenRace()
@@ -57,7 +57,7 @@ namespace Example
             GameObject bike = Obj("Player");
             bike.tag = "Player";
             bike.transform.position = new Vector3(0, 0.5f, 0);
-            bike.AddComponent<Rigidbody>();
+            bike.AddComponent<Rigidbody>().mass = 100;
             Box(bike, new Vector3(0.6f, 1, 1.6f), false);
             bike.AddComponent<AudioSource>();
             Animator animator = bike.AddComponent<Animator>();
@@ -107,13 +107,15 @@ namespace Example
             player.vrCamera = vrBikeCamera;
             Set(player, "cc", cycle);
 
-            // Two levels, each a lane north with its pickups, a Stone beside the line and the finish.
+            // The menu's eight levels, each a lane north with its pickups, a Stone beside the line
+            // and the finish.
             LevelManager levels = Obj<LevelManager>("LevelManager");
             levels.Bike = bike;
             levels.useAICycle = true;
-            levels.StartPosition = new Transform[2];
-            levels.target = new GameObject[2];
-            levels.positionHolder = new PositionHolder[2];
+            levels.StartPosition = new Transform[8];
+            levels.target = new GameObject[8];
+            levels.positionHolder = new PositionHolder[8];
+            GameObject spots = Obj("Spots", null, false);
             GameObject[] riders = new GameObject[2];
             for (int i = 0; i < 2; i++)
             {
@@ -122,7 +124,7 @@ namespace Example
                 riders[i].AddComponent<NavMeshObstacle>();
                 riders[i].GetComponent<NavMeshAgent>().speed = 3f;
             }
-            for (int n = 1; n <= 2; n++)
+            for (int n = 1; n <= 8; n++)
             {
                 float x = LaneX(n);
                 GameObject level = Obj("Level" + n, levels.gameObject, false);
@@ -135,11 +137,11 @@ namespace Example
                 Pickup("Boost", level, new Vector3(x, 0.5f, 6), CycleEnums.boost);
                 Pickup("Protect", level, new Vector3(x, 0.5f, 12), CycleEnums.protect);
                 Pickup("Brake", level, new Vector3(x, 0.5f, 18), CycleEnums.brake);
-                levels.StartPosition[n - 1] = Obj("Start" + n, levels.gameObject, new Vector3(x, 0.5f, 0)).transform;
-                levels.target[n - 1] = Obj("Target" + n, levels.gameObject, new Vector3(x, 0, 70));
+                levels.StartPosition[n - 1] = Obj("Start" + n, spots, new Vector3(x, 0.5f, 0)).transform;
+                levels.target[n - 1] = Obj("Target" + n, spots, new Vector3(x, 0, 70));
                 levels.positionHolder[n - 1] = new PositionHolder
                 {
-                    levelPosition = new[] { Obj("AIStart" + n + "a", levels.gameObject, new Vector3(x - 2, 0, -2)), Obj("AIStart" + n + "b", levels.gameObject, new Vector3(x + 2, 0, -2)) },
+                    levelPosition = new[] { Obj("AIStart" + n + "a", spots, new Vector3(x - 2, 0, -2)), Obj("AIStart" + n + "b", spots, new Vector3(x + 2, 0, -2)) },
                 };
             }
             levels.AIObj = riders;

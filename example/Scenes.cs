@@ -3,9 +3,9 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using static Example.Kit;
+using static ExampleHost.Kit;
 
-namespace Example
+namespace ExampleHost
 {
     public static partial class Scenes
     {

@@ -4,9 +4,9 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using static Example.Kit;
+using static ExampleHost.Kit;
 
-namespace Example
+namespace ExampleHost
 {
     public static partial class Scenes
     {
@@ -135,7 +135,7 @@ namespace Example
                 string[] names = level <= 8 ? checkpoints[level - 1] : new[] { "midObj" + level };
                 for (int i = 0; i < names.Length; i++)
                 {
-                    GameObject mid = Obj(names[i], route, new Vector3(CheckpointX(i + 1, names.Length), 0.5f, 0), false);
+                    GameObject mid = Obj(names[i], route, new Vector3(CheckpointX(i + 1, names.Length), 0.5f, i % 2 == 0 ? -2 : 2), false);
                     Box(mid, new Vector3(1, 2, 8), true);
                     mid.AddComponent<midCheck>();
                     Kit.Set(levels, names[i], mid);

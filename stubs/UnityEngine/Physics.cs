@@ -157,6 +157,10 @@ namespace UnityEngine
 
         internal static void Step(float dt)
         {
+            foreach (WheelCollider wheel in Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<WheelCollider>()).ToList())
+            {
+                wheel.Drive(dt);
+            }
             foreach (GameObject go in Host.objects.ToList())
             {
                 Rigidbody rb = go.GetComponent<Rigidbody>();
@@ -280,6 +284,21 @@ namespace UnityEngine
                 float speed = Vector3.Dot(rb.velocity, rb.transform.forward);
                 return speed / (2f * Mathf.PI * radius) * 60f;
             }
+        }
+
+        /// <summary>Motor torque pushes the body along its forward axis; brake torque slows it to a stop.</summary>
+        internal void Drive(float dt)
+        {
+            Rigidbody rb = attachedRigidbody;
+            if (!enabled || rb == null || rb.isKinematic)
+            {
+                return;
+            }
+            Vector3 forward = rb.transform.forward;
+            rb.velocity += forward * (motorTorque / radius / rb.mass * dt);
+            float speed = Vector3.Dot(rb.velocity, forward);
+            float slowing = Math.Min(Math.Abs(speed), Math.Abs(brakeTorque) / radius / rb.mass * dt);
+            rb.velocity -= forward * (Math.Sign(speed) * slowing);
         }
 
         public void GetWorldPose(out Vector3 pos, out Quaternion quat)
