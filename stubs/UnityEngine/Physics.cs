@@ -313,7 +313,7 @@ namespace UnityEngine
             Vector3 point = transform.position - Vector3.up * radius;
             Collider ground = Host.objects.Where(o => o.activeInHierarchy)
                 .SelectMany(o => o.components.OfType<Collider>())
-                .FirstOrDefault(c => c.enabled && !(c is WheelCollider) && c.attachedRigidbody != rb && c.Contains(point));
+                .FirstOrDefault(c => c.enabled && !(c is WheelCollider) && !(c is TerrainCollider) && c.attachedRigidbody != rb && c.Contains(point));
             if (ground == null && Terrain.activeTerrain != null)
             {
                 ground = Terrain.activeTerrain.GetComponent<Collider>();
