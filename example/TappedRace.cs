@@ -90,13 +90,13 @@ namespace ExampleHost
             knockout.P_three = Obj("BoostPrompt3", canvas, false);
             Obj("Boost", null, new Vector3(15, 0.5f, 0)).AddComponent<BoxCollider>().isTrigger = true;
 
-            Start_timer count = Obj<Start_timer>("StartTimer");
-            count.btntexture = Obj("TapButton", canvas);
-            Obj<TouchButtonlogic>("SpeedButton", canvas);
-
+            // The clock comes first, so the count's Start holds it after the clock's own Start.
             CountDown clock = Obj<CountDown>("Text_Level", canvas);
             clock.text = clock.gameObject.AddComponent<Text>();
             clock.timeLeft = 80;
+            Start_timer count = Obj<Start_timer>("StartTimer");
+            count.btntexture = Obj("TapButton", canvas);
+            Obj<TouchButtonlogic>("SpeedButton", canvas);
             Obj<levelNumber>("LevelNumber", canvas).gameObject.AddComponent<Text>();
             BombDisposeTimer bomb = Obj<BombDisposeTimer>("BombTimer", canvas, false);
             bomb.gameObject.AddComponent<AudioSource>();
@@ -106,7 +106,7 @@ namespace ExampleHost
             push.gameObject.AddComponent<AudioSource>();
             push.rbcycle = rider;
             push.MaincamAudio = mainCamera;
-            push.speedfrwd = 20;
+            push.speedfrwd = 2;
             push.speedOverThanFour = 0.01f;
             push.speedOverThanTwelv = 1;
             push.speedbkwrd = 20;
