@@ -90,7 +90,7 @@ namespace ExampleHost
             cycle.imgBreak = new Sprite { name = "brake" };
             cycle.imgPro = new Sprite { name = "protect" };
             Set(cycle, "wheels", wheels);
-            Set(cycle, "_cycleSetting", new Setting { MaxSpeed = 40, PadelPower = 300, RPM = 300, brake = 100, maxSpeedSteerAngel = 10, minSpeedSteerAngel = 30, MaxSpeedforMaxSteer = 20, rotationSpeed = 5 });
+            Set(cycle, "_cycleSetting", new Setting { MaxSpeed = 40, PadelPower = 300, RPM = 300, brake = 100, maxSpeedSteerAngel = 2, minSpeedSteerAngel = 10, MaxSpeedforMaxSteer = 20, rotationSpeed = 5 });
             Set(cycle, "COM", Obj("COM", bike).transform);
             Set(cycle, "_Animator", animator);
             Set(cycle, "powerUps", new[] { Obj("BoostPowerUp", canvas, false), Obj("ProtectPowerUp", canvas, false), Obj("BrakePowerUp", canvas, false) });

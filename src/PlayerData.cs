@@ -5,7 +5,7 @@ public enum PlayerEnum
     Mode,
 }
 /// <summary>
-/// The stored mode: 0 normal play, 1 VR.
+/// The stored PlayerEnum.Mode: EASY_MODE (0) is normal play; VR stores 1.
 /// </summary>
 public enum Mode
 {

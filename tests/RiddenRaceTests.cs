@@ -121,11 +121,11 @@ namespace Game.Tests
             Animator animator = Get<Animator>("Player");
             Do("down RightTurn");
             Run(0.3f);
-            Assert.Equal(60f, front.steerAngle, 1);
+            Assert.Equal(20f, front.steerAngle, 1);
             Assert.True(animator.GetBool("rightTurn"));
             Do("up RightTurn", "down LeftTurn");
             Run(0.5f);
-            Assert.Equal(-60f, front.steerAngle, 1);
+            Assert.Equal(-20f, front.steerAngle, 1);
             Assert.True(animator.GetBool("leftTurn"));
 
             Race(1, tilt: 0);
@@ -133,12 +133,12 @@ namespace Game.Tests
             Assert.False(Active("LeftTurn"));
             Assert.True(Active("RaceButtonTilt"));
             Do("tilt -0.5");
-            Assert.Equal(-30f, Get<WheelCollider>("FrontWheel").steerAngle, 1);
+            Assert.Equal(-10f, Get<WheelCollider>("FrontWheel").steerAngle, 1);
 
             Race(1, mobile: false);
             Run(3f);
             Do("axis Horizontal 1");
-            Assert.Equal(60f, Get<WheelCollider>("FrontWheel").steerAngle, 1);
+            Assert.Equal(20f, Get<WheelCollider>("FrontWheel").steerAngle, 1);
             Run(3f);
             Assert.True(Bike.transform.position.z > 0.5f);
         }

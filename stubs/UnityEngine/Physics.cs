@@ -286,7 +286,11 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Motor torque pushes the body along its forward axis; brake torque slows it to a stop.</summary>
+        /// <summary>
+        /// Motor torque pushes the body along its forward axis; brake torque slows it to a stop; a
+        /// steered wheel turns the body (and its velocity) as a bicycle turns, by speed and angle
+        /// over the wheelbase (twice the wheel's distance from the body's centre).
+        /// </summary>
         internal void Drive(float dt)
         {
             Rigidbody rb = attachedRigidbody;
@@ -299,6 +303,14 @@ namespace UnityEngine
             float speed = Vector3.Dot(rb.velocity, forward);
             float slowing = Math.Min(Math.Abs(speed), Math.Abs(brakeTorque) / radius / rb.mass * dt);
             rb.velocity -= forward * (Math.Sign(speed) * slowing);
+            if (steerAngle != 0 && transform.parent != null)
+            {
+                float wheelbase = Math.Max(0.2f, 2f * Math.Abs(transform.localPosition.z));
+                double yaw = speed / wheelbase * Math.Tan(steerAngle * Math.PI / 180.0) * dt * 180.0 / Math.PI;
+                Quaternion turn = Quaternion.AngleAxis((float)yaw, Vector3.up);
+                rb.transform.rotation = turn * rb.transform.rotation;
+                rb.velocity = turn * rb.velocity;
+            }
         }
 
         public void GetWorldPose(out Vector3 pos, out Quaternion quat)
