@@ -288,8 +288,9 @@ namespace UnityEngine
 
         /// <summary>
         /// Motor torque pushes the body along its forward axis; brake torque slows it to a stop; a
-        /// steered wheel turns the body (and its velocity) as a bicycle turns, by speed and angle
-        /// over the wheelbase (twice the wheel's distance from the body's centre).
+        /// steered wheel turns the body as a bicycle turns, by speed and angle over the wheelbase
+        /// (twice the wheel's distance from the body's centre). The tyre's grip takes away the
+        /// body's sideways speed a little each step, so a turn or a shove slides for a while.
         /// </summary>
         internal void Drive(float dt)
         {
@@ -309,8 +310,9 @@ namespace UnityEngine
                 double yaw = speed / wheelbase * Math.Tan(steerAngle * Math.PI / 180.0) * dt * 180.0 / Math.PI;
                 Quaternion turn = Quaternion.AngleAxis((float)yaw, Vector3.up);
                 rb.transform.rotation = turn * rb.transform.rotation;
-                rb.velocity = turn * rb.velocity;
             }
+            Vector3 right = rb.transform.right;
+            rb.velocity -= right * (Vector3.Dot(rb.velocity, right) * Math.Min(1f, 2f * dt));
         }
 
         public void GetWorldPose(out Vector3 pos, out Quaternion quat)
