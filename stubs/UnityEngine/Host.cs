@@ -35,7 +35,7 @@ namespace UnityEngine
         /// <summary>What GUI.Label and GUI.DrawTexture drew in the last frame.</summary>
         public static readonly List<string> Drawn = new List<string>();
         public static bool QuitRequested;
-        public static int FrameCount;
+        static int FrameCount;
 
         class InvokeCall
         {

@@ -81,11 +81,6 @@ namespace UnityEngine
             }
             return (Object[])array;
         }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectsOfType(typeof(T)).FirstOrDefault();
-        }
     }
 
     public sealed class GameObject : Object
@@ -93,7 +88,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool activeFlag = true;
         public string tag = "Untagged";
-        public int layer;
         public Transform transform { get; private set; }
 
         public GameObject() : this("New Game Object")
@@ -186,24 +180,6 @@ namespace UnityEngine
             return components.Where(c => !c.destroyed).OfType<T>().ToArray();
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            T own = GetComponent<T>();
-            if (own != null)
-            {
-                return own;
-            }
-            foreach (Transform child in transform.children)
-            {
-                T found = child.gameObject.GetComponentInChildren<T>();
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return default(T);
-        }
-
         public void SendMessage(string methodName, object value = null)
         {
             foreach (Component c in components.ToList())
@@ -223,11 +199,6 @@ namespace UnityEngine
         public static GameObject FindGameObjectWithTag(string tag)
         {
             return Host.objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectWithTag(tag);
         }
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
@@ -272,11 +243,6 @@ namespace UnityEngine
             return gameObject.GetComponent(type);
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            return gameObject.GetComponentInChildren<T>();
-        }
-
         public void SendMessage(string methodName, object value = null)
         {
             gameObject.SendMessage(methodName, value);
@@ -291,11 +257,6 @@ namespace UnityEngine
         {
             get { return enabledFlag; }
             set { Host.SetEnabled(this, value); }
-        }
-
-        public bool isActiveAndEnabled
-        {
-            get { return enabledFlag && gameObject.activeInHierarchy; }
         }
     }
 
@@ -319,11 +280,6 @@ namespace UnityEngine
             return Host.StartCoroutine(this, (IEnumerator)Host.Call(this, methodName, null, false));
         }
 
-        public void StopAllCoroutines()
-        {
-            Host.StopCoroutines(this);
-        }
-
         public void Invoke(string methodName, float time)
         {
             Host.Invoke(this, methodName, time, -1f);
@@ -337,11 +293,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName)
         {
             Host.CancelInvoke(this, methodName);
-        }
-
-        public void CancelInvoke()
-        {
-            Host.CancelInvoke(this, null);
         }
     }
 
@@ -450,11 +401,6 @@ namespace UnityEngine
         public Vector3 InverseTransformDirection(Vector3 direction)
         {
             return Quaternion.Inverse(rotation) * direction;
-        }
-
-        public Vector3 TransformDirection(Vector3 direction)
-        {
-            return rotation * direction;
         }
 
         public IEnumerator GetEnumerator()

@@ -146,11 +146,6 @@ namespace UnityEngine
         }
     }
 
-    public struct Vector4
-    {
-        public float x, y, z, w;
-    }
-
     public struct Quaternion
     {
         public float x, y, z, w;
@@ -359,9 +354,6 @@ namespace UnityEngine
         public static float Abs(float f) { return Math.Abs(f); }
         public static float Floor(float f) { return (float)Math.Floor(f); }
         public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
-        public static float Min(float a, float b) { return Math.Min(a, b); }
-        public static float Max(float a, float b) { return Math.Max(a, b); }
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 
         public static float Clamp(float value, float min, float max)
         {
@@ -415,11 +407,6 @@ namespace UnityEngine
         public static float Range(float min, float max)
         {
             return min + (float)rng.NextDouble() * (max - min);
-        }
-
-        public static float value
-        {
-            get { return (float)rng.NextDouble(); }
         }
 
         public static Vector3 insideUnitSphere
