@@ -216,6 +216,11 @@ namespace UnityEngine
             return found;
         }
 
+        internal static bool Has(MonoBehaviour mb, string name)
+        {
+            return Method(mb.GetType(), name) != null;
+        }
+
         /// <summary>Calls a message method by name; a script's exception is logged and the frame goes on.</summary>
         internal static object Call(MonoBehaviour mb, string name, object arg, bool withArg)
         {

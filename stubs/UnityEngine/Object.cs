@@ -180,14 +180,17 @@ namespace UnityEngine
             return components.Where(c => !c.destroyed).OfType<T>().ToArray();
         }
 
+        /// <summary>Calls the method on every script of this object that has it; says so where none has.</summary>
         public void SendMessage(string methodName, object value = null)
         {
-            foreach (Component c in components.ToList())
+            List<MonoBehaviour> receivers = components.OfType<MonoBehaviour>().Where(mb => Host.Has(mb, methodName)).ToList();
+            if (receivers.Count == 0)
             {
-                if (c is MonoBehaviour mb)
-                {
-                    Host.Call(mb, methodName, value, true);
-                }
+                Host.Print("SendMessage " + methodName + " has no receiver!");
+            }
+            foreach (MonoBehaviour mb in receivers)
+            {
+                Host.Call(mb, methodName, value, true);
             }
         }
 
