@@ -66,6 +66,13 @@ namespace Game.Tests
             Run(0.2f);
             Assert.True(Active("Main Camera"));
             Assert.False(Active("IntroShot3"));
+            Assert.True(Active("IntroCamera"));
+            Assert.False(Active("IntroRider"));
+            Assert.True(Get<AudioSource>("CameraDepth").isPlaying);
+            Run(10f);
+            Assert.Equal(0f, Get<Camera>("IntroCamera").depth);
+            Run(2f);
+            Assert.Equal(-1f, Get<Camera>("IntroCamera").depth);
         }
 
         [Fact]
