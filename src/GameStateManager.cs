@@ -77,7 +77,7 @@ public class GameStateManager
     }
     public int getCurrentLevel()
     {
-        return PlayerPrefs.GetInt(currnetLevel);
+        return PlayerPrefs.GetInt(currnetLevel, 1);
     }
 
     public void setSoundState(int state)
@@ -101,7 +101,7 @@ public class GameStateManager
 
     public int getReward()
     {
-        // A current level of 0 or above 10 throws IndexOutOfRangeException.
+        // A current level above 10 throws IndexOutOfRangeException.
         return levelReward[getCurrentLevel() - 1];
     }
 

@@ -5,7 +5,7 @@ public class MainMenu_Script : MonoBehaviour
 {
   
     public GameObject loading;
-    static public int levelNumber;
+    static public int levelNumber = 1;
     static public int SelectedScene;
     public GameObject Bi_CycleSelection;
     public GameObject OthergameObject;

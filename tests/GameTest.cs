@@ -23,7 +23,7 @@ namespace Game.Tests
             Host.Reset();
             Time.timeScale = 1;
             UnityEngine.Random.InitState(7);
-            MainMenu_Script.levelNumber = 0;
+            MainMenu_Script.levelNumber = 1;
             LevelSelection_Script.modeSelection = null;
             LevelSelection_Script.loadedLevelName = null;
             PlayerSelection_Script.BIKEIndex = 0;

@@ -105,6 +105,13 @@ namespace Game.Tests
             Assert.Equal("_Mountain Game 1", LevelSelection_Script.loadedLevelName);
             Assert.True(Active("Loading"));
             Assert.False(Active("SelectMode"));
+            Run(3.2f);
+            Assert.True(Active("Level1"));
+            Run(3f);
+            Do("down RaceButton");
+            Run(12f);
+            Assert.Equal(1, PlayerPrefs.GetInt("complete"));
+            Assert.True(Active("LevelCompletePanel"));
 
             Load("Menu");
             Do("open SelectMode", "call SelectMode HurdleMode");
@@ -152,8 +159,18 @@ namespace Game.Tests
             Load("Menu");
             Do("open Tournament", "call Tournament SemiFinal");
             Assert.Equal(4, PlayerPrefs.GetInt("round"));
+            Do("open SelectMode", "call SelectMode Tournament", "call Tournament Round1");
+            Assert.Equal(1, PlayerPrefs.GetInt("round"));
             Run(3.1f);
             Assert.Equal("_Mountain Game", Scene);
+            Assert.True(Active("midObj1"));
+            Assert.True(Active("collegeEnd"));
+            for (int i = 0; i < 3000 && !GuiController.missionComplete; i++)
+            {
+                Host.Step();
+            }
+            Assert.True(Active("MissionCompletePanel"));
+            Assert.Equal(2, PlayerPrefs.GetInt("round"));
         }
 
         [Fact]
