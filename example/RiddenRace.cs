@@ -1,8 +1,7 @@
-// "_Mountain Game 1", the ridden race: a terrain whose textures change along the way, the bike,
-// eight levels (finish, a Stone beside the line, one pickup of each power-up), two AI riders, the
-// race panels, the level clock and the 3-2-1 start.
+// "_Mountain Game 1", the ridden race: a terrain whose textures change along the way, ringed by
+// rocks, the bike, eight levels on one lane (finish, a Stone beside the line, one pickup of each
+// power-up), two AI riders, the race panels, the level clock and the 3-2-1 start.
 using System.Collections.Generic;
-using System.Linq;
 using CycleController;
 using UnityEngine;
 using UnityEngine.AI;
@@ -14,35 +13,43 @@ namespace ExampleHost
 {
     public static partial class Scenes
     {
-        /// <summary>Level n's lane runs north (+z) from x = 40 (n - 1).</summary>
-        public static float LaneX(int level)
-        {
-            return 40f * (level - 1);
-        }
-
         /// <summary>
         /// Texture layer by distance north, in 5 m cells: 0 (dirt) before z 20, 1 (grass) to z 40,
-        /// 2 (mud, where skids mark) to z 50, then dirt again.
+        /// 2 (mud, where skids mark) to z 50, then dirt again. Rocks tagged "Stone" ring the course
+        /// 80 m inside the terrain's edges: a bike that leaves the course crashes on them and, as
+        /// its motor runs on through the 3 s of the crash, still stands on the terrain.
         /// </summary>
         static void Ground()
         {
             Terrain terrain = Obj<Terrain>("Terrain");
-            terrain.transform.position = new Vector3(-50, 0, -50);
-            terrain.terrainData.size = new Vector3(400, 20, 200);
-            float[,,] map = new float[40, 80, 3];
-            for (int z = 0; z < 40; z++)
+            terrain.transform.position = new Vector3(-110, 0, -90);
+            terrain.terrainData.size = new Vector3(220, 20, 250);
+            float[,,] map = new float[50, 44, 3];
+            for (int z = 0; z < 50; z++)
             {
-                float north = z * 5 - 50;
+                float north = z * 5 - 90;
                 int layer = north >= 20 && north < 40 ? 1 : north >= 40 && north < 50 ? 2 : 0;
-                for (int x = 0; x < 80; x++)
+                for (int x = 0; x < 44; x++)
                 {
                     map[z, x, layer] = 1f;
                 }
             }
             terrain.terrainData.SetAlphamaps(0, 0, map);
             Collider ground = terrain.gameObject.AddComponent<TerrainCollider>();
-            ground.size = new Vector3(400, 1, 200);
-            ground.center = new Vector3(200, -0.5f, 100);
+            ground.size = new Vector3(220, 1, 250);
+            ground.center = new Vector3(110, -0.5f, 125);
+            GameObject rocks = Obj("Rocks");
+            Rock(rocks, new Vector3(-30, 0.5f, 35), new Vector3(2, 2, 92));
+            Rock(rocks, new Vector3(30, 0.5f, 35), new Vector3(2, 2, 92));
+            Rock(rocks, new Vector3(0, 0.5f, -10), new Vector3(62, 2, 2));
+            Rock(rocks, new Vector3(0, 0.5f, 80), new Vector3(62, 2, 2));
+        }
+
+        static void Rock(GameObject rocks, Vector3 position, Vector3 size)
+        {
+            GameObject rock = Obj("Rock", rocks, position);
+            rock.tag = "Stone";
+            Box(rock, size, false);
         }
 
         static void RiddenRace()
@@ -100,6 +107,7 @@ namespace ExampleHost
             bikeCamera.transform.localPosition = new Vector3(0, 3, -6);
             bikeCamera.AddComponent<Camera>();
             GameObject vrBikeCamera = Obj("VRCamera", bike, false);
+            vrBikeCamera.tag = "MainCamera";
             vrBikeCamera.AddComponent<Camera>();
             PlayerController player = bike.AddComponent<PlayerController>();
             player._PlayerAnimator = animator;
@@ -107,8 +115,9 @@ namespace ExampleHost
             player.vrCamera = vrBikeCamera;
             Set(player, "cc", cycle);
 
-            // The menu's eight levels, each a lane north with its pickups, a Stone beside the line
-            // and the finish.
+            // The menu's eight levels, each with its pickups, a Stone beside the line and the
+            // finish. Only one level is on at a time, so all share one lane north from x 0 and the
+            // riders' one target beyond the finish.
             LevelManager levels = Obj<LevelManager>("LevelManager");
             levels.Bike = bike;
             levels.useAICycle = true;
@@ -116,6 +125,7 @@ namespace ExampleHost
             levels.target = new GameObject[8];
             levels.positionHolder = new PositionHolder[8];
             GameObject spots = Obj("Spots", null, false);
+            GameObject aim = Obj("Target", spots, new Vector3(0, 0, 70));
             GameObject[] riders = new GameObject[2];
             for (int i = 0; i < 2; i++)
             {
@@ -126,27 +136,26 @@ namespace ExampleHost
             }
             for (int n = 1; n <= 8; n++)
             {
-                float x = LaneX(n);
                 GameObject level = Obj("Level" + n, levels.gameObject, false);
-                GameObject finish = Obj("Finish", level, new Vector3(x, 0.5f, 60));
+                GameObject finish = Obj("Finish", level, new Vector3(0, 0.5f, 60));
                 finish.tag = "Finish";
                 Box(finish, new Vector3(8, 2, 1), true);
-                GameObject stone = Obj("Stone", level, new Vector3(x + 3, 0.5f, 30));
+                GameObject stone = Obj("Stone", level, new Vector3(3, 0.5f, 30));
                 stone.tag = "Stone";
                 Box(stone, Vector3.one, false);
-                Pickup("Boost", level, new Vector3(x, 0.5f, 6), CycleEnums.boost);
-                Pickup("Protect", level, new Vector3(x, 0.5f, 12), CycleEnums.protect);
-                Pickup("Brake", level, new Vector3(x, 0.5f, 18), CycleEnums.brake);
-                levels.StartPosition[n - 1] = Obj("Start" + n, spots, new Vector3(x, 0.5f, 0)).transform;
-                levels.target[n - 1] = Obj("Target" + n, spots, new Vector3(x, 0, 70));
+                Pickup("Boost", level, new Vector3(0, 0.5f, 6), CycleEnums.boost);
+                Pickup("Protect", level, new Vector3(0, 0.5f, 12), CycleEnums.protect);
+                Pickup("Brake", level, new Vector3(0, 0.5f, 18), CycleEnums.brake);
+                levels.StartPosition[n - 1] = Obj("Start" + n, spots, new Vector3(0, 0.5f, 0)).transform;
+                levels.target[n - 1] = aim;
                 levels.positionHolder[n - 1] = new PositionHolder
                 {
-                    levelPosition = new[] { Obj("AIStart" + n + "a", spots, new Vector3(x - 2, 0, -2)), Obj("AIStart" + n + "b", spots, new Vector3(x + 2, 0, -2)) },
+                    levelPosition = new[] { Obj("AIStart" + n + "a", spots, new Vector3(-2, 0, -2)), Obj("AIStart" + n + "b", spots, new Vector3(2, 0, -2)) },
                 };
             }
             levels.AIObj = riders;
-            riders[0].GetComponent<CycleAI>()._Target = levels.target[0];
-            riders[1].GetComponent<CycleAI>()._Target = levels.target[0];
+            riders[0].GetComponent<CycleAI>()._Target = aim;
+            riders[1].GetComponent<CycleAI>()._Target = aim;
 
             Knockout_Cycle knockout = bike.AddComponent<Knockout_Cycle>();
             knockout.Dalmatian = riders[0];
@@ -159,8 +168,12 @@ namespace ExampleHost
             timmer.gameObject.AddComponent<AudioSource>();
             timmer.txtTime = timmer.gameObject.AddComponent<TextMesh>();
             timmer.timeInSec = new float[] { 90, 90, 100, 110, 120, 130, 140, 150, 160 };
-            ui._raceButton.GetComponent<CycleMobileUI>().time = timmer;
-            ui._raceButton.GetComponent<CycleMobileUI>().Hint = Obj<Image>("RaceHint", controls);
+            Image raceHint = Obj<Image>("RaceHint", controls);
+            foreach (GameObject pedal in new[] { ui._raceButton, ui._raceBtnTilt })
+            {
+                pedal.GetComponent<CycleMobileUI>().time = timmer;
+                pedal.GetComponent<CycleMobileUI>().Hint = raceHint;
+            }
 
             LevelStarter starter = Obj<LevelStarter>("StartCount", canvas);
             starter._Counters = new[] { Label("Count", starter.gameObject) };

@@ -71,6 +71,7 @@ namespace Game.Tests
             Assert.True(Active("VRCamera"));
             Assert.False(Active("BikeCamera"));
             Assert.True(VRCamera.isBike);
+            Do("tap");
             Run(5f);
             Assert.True(Bike.transform.position.z > 1f);
         }
@@ -134,6 +135,8 @@ namespace Game.Tests
             Assert.True(Active("RaceButtonTilt"));
             Do("tilt -0.5");
             Assert.Equal(-10f, Get<WheelCollider>("FrontWheel").steerAngle, 1);
+            Do("down RaceButtonTilt");
+            Assert.False(Get<Image>("RaceHint").enabled);
 
             Race(1, mobile: false);
             Run(3f);
@@ -240,6 +243,14 @@ namespace Game.Tests
             Run(0.6f);
             Assert.True(Active("GameOverPanel"));
             Assert.True(Bike.isKinematic);
+
+            Race(1);
+            Run(3f);
+            Do("down RaceButton", "down RightTurn");
+            Run(1.5f);
+            Do("up RightTurn");
+            Run(10f);
+            Assert.True(Active("GameOverPanel"));
         }
 
         [Fact]
@@ -329,11 +340,14 @@ namespace Game.Tests
         [Fact]
         public void AiRidersSetOutForTheirTargetAndRecomputeEachSecond()
         {
-            Race(1);
+            Race(3);
             Run(0.1f);
             NavMeshAgent agent = Get<NavMeshAgent>("AI1");
-            Vector3 target = Find("Target1").transform.position;
+            Vector3 target = Find("Target").transform.position;
             Assert.Equal(target, agent.destination);
+            Vector3 finish = Find("Level3").transform.Find("Finish").position;
+            Assert.Equal(finish.x, target.x);
+            Assert.True(target.z > finish.z);
             Assert.False(Get<NavMeshObstacle>("AI1").enabled);
             float before = Vector3.Distance(agent.transform.position, target);
             Run(2f);
