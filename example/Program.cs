@@ -1,5 +1,5 @@
 // The start: loads "Menu", then reads the player's commands from standard input, one a line, and
-// runs the stand-in engine's frames (see README and shared/EXAMPLE.md for the commands).
+// runs the stand-in engine's frames (see README.md for the commands).
 using System;
 using System.Globalization;
 using System.Linq;

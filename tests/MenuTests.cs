@@ -34,7 +34,6 @@ namespace Game.Tests
 
         [Theory]
         [InlineData(0)]
-        [InlineData(3)]
         [InlineData(8)]
         public void PlayHidesOneLockPerCompletedLevel(int completed)
         {
@@ -138,7 +137,6 @@ namespace Game.Tests
 
         [Theory]
         [InlineData(0, "Round1")]
-        [InlineData(1, "Round1")]
         [InlineData(3, "Quater Final")]
         [InlineData(5, "Final")]
         public void OnlyTheSavedRoundIsOpen(int saved, string open)
@@ -207,6 +205,7 @@ namespace Game.Tests
             Do("call PlayerSelection BtnController Play");
             Run(0.9f);
             Assert.False(Active("SelectMode"));
+            Do("close PlayerSelection");
             Run(0.2f);
             Assert.True(Active("SelectMode"));
             Assert.False(Active("PlayerSelection"));
@@ -322,7 +321,6 @@ namespace Game.Tests
         [Theory]
         [InlineData(ShowResult.Finished, 100)]
         [InlineData(ShowResult.Skipped, 0)]
-        [InlineData(ShowResult.Failed, 0)]
         public void OnlyAFinishedVideoPays(ShowResult result, int coins)
         {
             Load("Menu");

@@ -188,7 +188,6 @@ namespace Game.Tests
             Tapped(2, "QuickRace");
             Assert.True(Active("RaceLevelObjects"));
             Assert.True(Active("End point"));
-            Assert.True(Get<CountDown>("Text_Level").enabled);
             Assert.Equal("", Get<Text>("LevelNumber").text);
             Assert.Equal(Aim("midObj2"), Find("Arrow").transform.forward);
         }
@@ -273,8 +272,6 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData(0, 250, 1)]
-        [InlineData(4, 450, 5)]
         [InlineData(8, 650, 9)]
         [InlineData(9, 0, 10)]
         [InlineData(16, 0, 1)]

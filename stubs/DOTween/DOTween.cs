@@ -12,7 +12,6 @@ namespace DG.Tweening
 {
     public enum Ease
     {
-        Unset,
         Linear,
         OutQuad,
         OutBack,

@@ -1,6 +1,5 @@
-// Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): no ad network is reached. A load
-// is recorded; an interstitial is loaded only when a test's own call fills the next load.
-using System.Collections.Generic;
+// Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): no ad network is reached. An
+// interstitial is loaded only when a test's own call fills the next load.
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -21,7 +20,6 @@ namespace GoogleMobileAds.Api
         static bool fillNext;
         readonly string adUnitId;
         bool loaded;
-        public readonly List<AdRequest> requests = new List<AdRequest>();
 
         public InterstitialAd(string adUnitId)
         {
@@ -41,7 +39,6 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            requests.Add(request);
             loaded = fillNext;
             fillNext = false;
         }

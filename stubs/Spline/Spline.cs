@@ -81,17 +81,10 @@ namespace SplineUtilities
 {
 	public static class SplineUtils
 	{
+		/// <summary>Clamp, the one wrap mode that the scripts use.</summary>
 		public static float WrapValue(float v, float start, float end, WrapMode wMode)
 		{
-			switch (wMode)
-			{
-				case WrapMode.Loop:
-					return start + Mathf.Repeat(v - start, end - start);
-				case WrapMode.PingPong:
-					return start + Mathf.PingPong(v - start, end - start);
-				default:
-					return Mathf.Clamp(v, start, end);
-			}
+			return Mathf.Clamp(v, start, end);
 		}
 	}
 }

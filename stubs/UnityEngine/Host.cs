@@ -342,7 +342,6 @@ namespace UnityEngine
                     else if (!now && mb.awoken)
                     {
                         StopCoroutines(mb);
-                        CancelInvoke(mb, null);
                         if (mb.enabledFlag)
                         {
                             Call(mb, "OnDisable", null, false);

@@ -11,14 +11,11 @@ namespace UnityEngine
     {
         Force,
         Acceleration,
-        Impulse,
-        VelocityChange,
     }
 
     [Flags]
     public enum RigidbodyConstraints
     {
-        None = 0,
         FreezeRotationZ = 64,
     }
 
@@ -106,11 +103,6 @@ namespace UnityEngine
         {
             get { return collider.gameObject; }
         }
-
-        public Transform transform
-        {
-            get { return collider.transform; }
-        }
     }
 
     public struct Ray
@@ -129,13 +121,7 @@ namespace UnityEngine
     {
         public Vector3 point;
         public Vector3 normal;
-        public float distance;
         public Collider collider;
-
-        public Transform transform
-        {
-            get { return collider == null ? null : collider.transform; }
-        }
     }
 
     public static class Physics
@@ -250,7 +236,7 @@ namespace UnityEngine
                 if (axis == 0) normal.x = sign;
                 if (axis == 1) normal.y = sign;
                 if (axis == 2) normal.z = sign;
-                hitInfo = new RaycastHit { point = ray.origin + ray.direction * tEnter, normal = normal, distance = tEnter, collider = c };
+                hitInfo = new RaycastHit { point = ray.origin + ray.direction * tEnter, normal = normal, collider = c };
             }
             return best < float.MaxValue;
         }

@@ -89,7 +89,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         Material instance;
 
         /// <summary>This renderer's own material, made on first use.</summary>
@@ -104,32 +103,23 @@ namespace UnityEngine
     {
     }
 
+    /// <summary>Draws nothing and holds nothing: nothing reads the line back.</summary>
     public class LineRenderer : Renderer
     {
-        public float startWidth, endWidth;
-        public Color startColor, endColor;
-        public Vector3[] positions = new Vector3[0];
-
         public void SetWidth(float start, float end)
         {
-            startWidth = start;
-            endWidth = end;
         }
 
         public void SetColors(Color start, Color end)
         {
-            startColor = start;
-            endColor = end;
         }
 
         public void SetVertexCount(int count)
         {
-            System.Array.Resize(ref positions, count);
         }
 
         public void SetPosition(int index, Vector3 position)
         {
-            positions[index] = position;
         }
     }
 
@@ -200,11 +190,6 @@ namespace UnityEngine
         {
             return parameters.TryGetValue(name, out object v) && v is bool b && b;
         }
-
-        public float GetFloat(string name)
-        {
-            return parameters.TryGetValue(name, out object v) && v is float f ? f : 0f;
-        }
     }
 
     /// <summary>A placeholder: the legacy animation player.</summary>
@@ -214,12 +199,7 @@ namespace UnityEngine
 
     public enum WrapMode
     {
-        Default = 0,
-        Once = 1,
         Clamp = 1,
-        Loop = 2,
-        PingPong = 4,
-        ClampForever = 8,
     }
 
     public interface ICanvasRaycastFilter

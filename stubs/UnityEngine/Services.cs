@@ -16,16 +16,6 @@ namespace UnityEngine
         {
             get { return deltaTime; }
         }
-
-        public static float fixedDeltaTime
-        {
-            get { return Host.FrameTime; }
-        }
-
-        public static float time
-        {
-            get { return (float)Host.time; }
-        }
     }
 
     public enum KeyCode
@@ -211,7 +201,6 @@ namespace UnityEngine.SceneManagement
     public enum LoadSceneMode
     {
         Single,
-        Additive,
     }
 
     public struct Scene
