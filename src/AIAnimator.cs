@@ -12,7 +12,7 @@ public class AIAnimator : MonoBehaviour {
 
     void FixedUpdate()
     {
-        passedTime += Time.smoothDeltaTime * speed;
+        passedTime += Time.deltaTime * speed;
         // Position and rotation use separate offsets into the same 0..1 spline time, so heading
         // can lead or lag position.
         float animatorTime = SplineUtils.WrapValue(passedTime + offSet, 0f, 1f, wrapMode);

@@ -101,7 +101,7 @@ public class ControleForCycle : MonoBehaviour
         {
             rb.velocity = new Vector3(0, 0, 0);
         }
-        else if (rb.velocity.magnitude >= 3 || rb.velocity.magnitude <= 10)
+        else if (rb.velocity.magnitude >= 3 && rb.velocity.magnitude <= 10)
         {
             rb.velocity = new Vector3(0, 0, 0);
         }
@@ -119,11 +119,11 @@ public class ControleForCycle : MonoBehaviour
         if (mouseDown)
         {
             rb.velocity += rb.transform.forward * speedfrwd / 4f * Time.deltaTime;
-            if (rb.velocity.magnitude >= 4 || rb.velocity.magnitude <= 11)
+            if (rb.velocity.magnitude >= 4 && rb.velocity.magnitude <= 11)
             {
                 rb.velocity += rb.transform.forward * speedOverThanFour;
             }
-            else if (rb.velocity.magnitude >= 12 || rb.velocity.magnitude <= 25)
+            else if (rb.velocity.magnitude >= 12 && rb.velocity.magnitude <= 25)
             {
                 rb.velocity += rb.transform.forward * speedOverThanTwelv * Time.deltaTime;
             }

@@ -28,10 +28,12 @@ public class CountDown : MonoBehaviour {
     void Update()
     {
 
+#if UNITY_EDITOR
         if (Input.GetKeyDown(KeyCode.D))
         {
             PlayerPrefs.DeleteAll();
         }
+#endif
 
         StartCoroutine(updateCoroutine());
         if (stop)
@@ -55,7 +57,7 @@ public class CountDown : MonoBehaviour {
             minutes = 0;
             seconds = 0;
         }
-        if (seconds < 10)
+        if (timeLeft < 10)
         {
             text.color = Color.red;
         }

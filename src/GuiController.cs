@@ -202,8 +202,12 @@ public class GuiController : MonoBehaviour {
             GO_Gesture[0].SetActive(false);
             GO_Gesture[1].SetActive(false);
             GO_Gesture[2].SetActive(true);
-            // DisableUp clears all three hints and gestureUp 5 seconds later.
-            Invoke("DisableUp", 5f);
+            // DisableUp clears all three hints and gestureUp 5 seconds after the first check that
+            // sees gestureUp; later checks leave that one call in place.
+            if (!IsInvoking("DisableUp"))
+            {
+                Invoke("DisableUp", 5f);
+            }
         }
      }
         
@@ -428,12 +432,14 @@ public class GuiController : MonoBehaviour {
 
 
 
-        // Holding D wipes every saved preference, including coins and unlocks.
+#if UNITY_EDITOR
+        // In the editor, holding D wipes every saved preference, including coins and unlocks.
         if (Input.GetKey(KeyCode.D))
         {
             PlayerPrefs.DeleteAll();
 
         }
+#endif
 
         missionBonusText.text = missionNum + "";
         timeBonusText.text = speedNum + "";
@@ -521,9 +527,9 @@ public class GuiController : MonoBehaviour {
             if (btnName == "Restart")
             {
               
-                // With UnLockForGame at 8 or less, the race reloads "_Mountain Game 1" through the
-                // loading panel. Levels 9 to 16 load "_Mountain Game" directly.
-                if (PlayerPrefs.GetInt("UnLockForGame") <= 8)
+                // Levels up to 8 reload "_Mountain Game 1" through the loading panel. Levels 9 to
+                // 16 load "_Mountain Game" directly.
+                if (MainMenu_Script.levelNumber <= 8)
                 {
                     Time.timeScale = 1;
                     LevelSelection_Script.loadedLevelName = "_Mountain Game 1";
@@ -555,6 +561,8 @@ public class GuiController : MonoBehaviour {
             {
                 fad.SetActive(false);
                 pause = false;
+                // Pause worked out the time bonus; it is worked out again when the race ends.
+                speedNum = 0;
                 GamePlayPanel.SetActive(true);
 
                 PausePanel.SetActive(false);
@@ -563,7 +571,7 @@ public class GuiController : MonoBehaviour {
             }
             else if (btnName == "Restart")
             {
-                if (PlayerPrefs.GetInt("UnLockForGame") <= 8)
+                if (MainMenu_Script.levelNumber <= 8)
                 {
                     Time.timeScale = 1;
                     LevelSelection_Script.loadedLevelName = "_Mountain Game 1";
@@ -604,9 +612,10 @@ public class GuiController : MonoBehaviour {
                     
                 }
 
-                // With fewer than 8 unlocked, play continues in "_Mountain Game 1". At exactly 8
-                // it returns to the menu. Otherwise levels 9 to 16 load "_Mountain Game".
-                if (PlayerPrefs.GetInt("UnLockForGame") < 8)
+                // With fewer than 8 unlocked, or more than 8 and a level up to 8, play continues in
+                // "_Mountain Game 1". At exactly 8 it returns to the menu. Otherwise levels 9 to 16
+                // load "_Mountain Game".
+                if (PlayerPrefs.GetInt("UnLockForGame") < 8 || (PlayerPrefs.GetInt("UnLockForGame") > 8 && MainMenu_Script.levelNumber <= 8))
                 {
                     Time.timeScale = 1;
                     LevelSelection_Script.loadedLevelName = "_Mountain Game 1";

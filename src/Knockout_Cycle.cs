@@ -52,10 +52,12 @@ public class Knockout_Cycle : MonoBehaviour {
     }
     // Update is called once per frame
     void Update () {
+#if UNITY_EDITOR
         if (Input.GetKeyDown(KeyCode.D))
         {
             PlayerPrefs.DeleteAll();
         }
+#endif
         if (LevelSelection_Script.modeSelection == "Tournament")
         {
 

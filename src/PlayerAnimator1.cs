@@ -17,6 +17,7 @@ public class PlayerAnimator1 : MonoBehaviour
 	public float timeGame;
 	public bool SpeedBool;
 	public float counter;
+	bool tapped;
 	// Use this for initialization
 	void Start ()
 	{
@@ -61,12 +62,14 @@ public class PlayerAnimator1 : MonoBehaviour
 		// Position uses the wrapped time from before this step's advance, so it lags the rotation
 		// by one step.
 		float next = SplineUtilities.SplineUtils.WrapValue(passedTime, 0.0f, 1.0f, wrapMode);
-		if (Input.GetMouseButtonDown(0))
+		// A tap is kept by Update until a physics step takes it, so none is missed or taken twice.
+		if (tapped)
         {
+			tapped = false;
 			SpeedBool = true;
-			// A tap frame adds speed, speedAdded and Example.speedSwap, all scaled by the smoothed
+			// A tap step adds speed, speedAdded and Example.speedSwap, all scaled by the step's
 			// delta.
-			passedTime += Time.smoothDeltaTime * (speed + speedAdded+Example.speedSwap);
+			passedTime += Time.deltaTime * (speed + speedAdded+Example.speedSwap);
 
         }
         else
@@ -74,14 +77,14 @@ public class PlayerAnimator1 : MonoBehaviour
 			SpeedBool = false;
             // Without a tap speedSwap is added unscaled each physics step, so its effect depends
             // on the fixed timestep.
-            passedTime += Time.smoothDeltaTime * speed +Example.speedSwap;
+            passedTime += Time.deltaTime * speed +Example.speedSwap;
         }
 		if(SpeedBool){
-				// Tapping ramps timeGame at twice the smoothed delta, up to about 5; speedAdded
+				// Tapping ramps timeGame at twice the step's delta, up to about 5; speedAdded
 				// steps from 0.002 up to 0.0042 by timeGame 1 and stays there above.
 				if (timeGame <= 5)
 				{
-					timeGame += Time.smoothDeltaTime * 2;
+					timeGame += Time.deltaTime * 2;
 					if (timeGame <= 0.1f)
 					{
 					speedAdded = 0.002f;
@@ -109,7 +112,7 @@ public class PlayerAnimator1 : MonoBehaviour
 						// negative, which keeps speedAdded at 0.002.
 						if (timeGame >= 0)
 					{
-						timeGame -= Time.smoothDeltaTime * 2;
+						timeGame -= Time.deltaTime * 2;
 					
 					}
 
@@ -151,6 +154,7 @@ public class PlayerAnimator1 : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(0))
         {
+			tapped = true;
 			// This meter caps at 5, since it has only five bars.
 			if (counter <= 5)
 			counter += 13 * Time.deltaTime;

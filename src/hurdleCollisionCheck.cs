@@ -17,15 +17,18 @@ public class hurdleCollisionCheck : MonoBehaviour
 	IEnumerator gameOver()
 	{
 		yield return new WaitForSeconds(4f);
-		GuiController.gameOver = true;
+		if (!GuiController.missionComplete)
+		{
+			GuiController.gameOver = true;
+		}
 	}
 	private void Vibrate()
 	{
 		Handheld.Vibrate();
 	}
 	/// <summary>
-	/// A hit from "Motorbike" vibrates and sets gameOver 4 seconds later. missionComplete is
-	/// checked only at the hit, and each hit starts another timer.
+	/// A hit from "Motorbike" vibrates and sets gameOver 4 seconds later, unless the mission is
+	/// complete by then. Each hit starts another timer.
 	/// </summary>
 	void OnCollisionEnter(Collision c)
 	{

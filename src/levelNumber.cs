@@ -4,8 +4,8 @@ using UnityEngine.UI;
 public class levelNumber : MonoBehaviour
 {
 	/// <summary>
-	/// Shows the level number only in "Level" mode. Levels 1 to 10 show their own number, and any
-	/// other value, including 11 to 16, shows "1".
+	/// Shows the level number only in "Level" mode; every level, 11 to 16 too, shows its own
+	/// number.
 	/// </summary>
 	void Start()
 	{
@@ -44,7 +44,7 @@ public class levelNumber : MonoBehaviour
 					transform.GetComponent<Text>().text = "10";
 					break;
 				default:
-					transform.GetComponent<Text>().text = "1";
+					transform.GetComponent<Text>().text = MainMenu_Script.levelNumber.ToString();
 					break;
 			}
 		}

@@ -250,6 +250,13 @@ namespace Game.Tests
             Do("call GuiController BtnController Pause");
             Assert.Equal((int)(CountDown.myTimeLeftcheck * 3), GuiController.speedNum);
             Assert.InRange(GuiController.speedNum, 231, 237);
+
+            // The bonus at the finish is the time left then, not the one paused at.
+            Do("call GuiController BtnController Resume");
+            Run(6f);
+            GuiController.missionComplete = true;
+            Host.Step();
+            Assert.InRange(GuiController.speedNum, (int)(CountDown.myTimeLeftcheck * 3) - 1, (int)(CountDown.myTimeLeftcheck * 3) + 1);
         }
 
         [Fact]
@@ -324,7 +331,10 @@ namespace Game.Tests
         [InlineData("MissionCompletePanel", "Restart", 10, 9, "_Mountain Game")]
         [InlineData("MissionCompletePanel", "Next", 16, 3, "_Mountain Game 1")]
         [InlineData("MissionCompletePanel", "Next", 5, 8, "Menu")]
+        [InlineData("MissionCompletePanel", "Next", 2, 9, "_Mountain Game 1")]
         [InlineData("GameOverPanel", "Restart", 3, 3, "_Mountain Game 1")]
+        [InlineData("GameOverPanel", "Restart", 3, 9, "_Mountain Game 1")]
+        [InlineData("PausePanel", "Restart", 3, 9, "_Mountain Game 1")]
         [InlineData("GameOverPanel", "Menu", 3, 3, "Menu")]
         public void EndPanelButtonsChooseTheNextScene(string panel, string button, int level, int unlocked, string loaded)
         {
@@ -337,6 +347,15 @@ namespace Game.Tests
             {
                 Assert.Equal(level == 16 ? 1 : level + 1, MainMenu_Script.levelNumber);
             }
+        }
+
+        [Fact]
+        public void TheDKeyLeavesTheSavedProgress()
+        {
+            PlayerPrefs.SetInt("TotalCoins", 500);
+            Tapped(1);
+            Do("key D");
+            Assert.Equal(500, PlayerPrefs.GetInt("TotalCoins"));
         }
 
         [Fact]
@@ -424,6 +443,14 @@ namespace Game.Tests
             Do("call CycleControl OnMouseDownIncreseSpeed");
             Assert.True(rb.velocity.x > 0f);
             Assert.True(Get<AudioSource>("Main Camera").enabled);
+
+            // From 12 to 25 the push is speedfrwd / 4 and speedOverThanTwelv a second; above 10,
+            // reduce takes speedbkwrd a second off.
+            rb.velocity = new Vector3(15, 0, 0);
+            Host.Step();
+            Assert.Equal(15.03f, rb.velocity.x, 3);
+            Do("call CycleControl OnMouseUpSpeed", "call CycleControl OnMouseDownReduceSpeed");
+            Assert.Equal(14.63f, rb.velocity.x, 3);
         }
 
         [Fact]

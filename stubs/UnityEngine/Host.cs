@@ -501,6 +501,11 @@ namespace UnityEngine
             invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
         }
 
+        internal static bool IsInvoking(MonoBehaviour owner, string method)
+        {
+            return invokes.Any(i => i.owner == (object)owner && i.method == method);
+        }
+
         static void RunInvokes()
         {
             foreach (InvokeCall call in invokes.ToList())
