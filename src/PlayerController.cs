@@ -68,7 +68,8 @@ public class PlayerController : MonoBehaviour {
 
     void OnCollisionEnter(Collision collision)
     {
-        if (collision.collider.gameObject.CompareTag("Stone"))
+        // isGameOver is set by the first crash, so a further hit starts no second one.
+        if (collision.collider.gameObject.CompareTag("Stone") && !isGameOver)
         {
             cc.playCrashAnimation();
             StartCoroutine(waitForCrachAnim());

@@ -202,6 +202,7 @@ public class UIController : MonoBehaviour {
         // Levels below 8 show level complete; level 8 and above show game complete.
         if (GameStateManager._instance().getCurrentLevel() < 8)
         {
+            GameStateManager._instance().LevelCompleted(GameStateManager._instance().getCurrentLevel());
             // In VR, nextLevel saves the next level and schedules the reload at once.
             if (isVR)
             {
@@ -214,7 +215,6 @@ public class UIController : MonoBehaviour {
             {
             LevelCompetePnl.SetActive(true);
             }
-            GameStateManager._instance().LevelCompleted(GameStateManager._instance().getCurrentLevel());
 
         }
         else

@@ -164,6 +164,18 @@ namespace Game.Tests
             Assert.Equal(2f, PlayerPrefs.GetFloat("boost"));
         }
 
+        [Fact]
+        public void APowerUpEndingLeavesTheGaugeToALaterOne()
+        {
+            Race(1);
+            Run(3f);
+            RideTo(5.6f);
+            Run(2.2f);
+            Assert.False(Active("BoostPowerUp"));
+            Assert.True(Active("ProtectPowerUp"));
+            Assert.Equal(1f, Find("FillerContainer").transform.localScale.x, 3);
+        }
+
         [Theory]
         [InlineData("Protect", "ProtectPowerUp", "protect")]
         [InlineData("Brake", "BrakePowerUp", "brake")]
@@ -219,10 +231,11 @@ namespace Game.Tests
         [InlineData(7, 5, "LevelCompletePanel", 7)]
         [InlineData(2, 5, "LevelCompletePanel", 5)]
         [InlineData(8, 5, "GameCompletePanel", 5)]
-        public void LevelCompleteBelowEightGameCompleteFromEightProgressNeverLowered(int level, int saved, string panel, int progress)
+        [InlineData(2, 0, "VRLevelComplete", 2, 1)]
+        public void LevelCompleteBelowEightGameCompleteFromEightProgressNeverLowered(int level, int saved, string panel, int progress, int mode = 0)
         {
             PlayerPrefs.SetInt("complete", saved);
-            Race(level);
+            Race(level, mode);
             GameEvents.SendMessage(GameState.LevelComplete, Get<PlayerController>("Player"));
             Assert.True(Active(panel));
             Assert.Equal(progress, GameStateManager._instance().getCompleteLevel());

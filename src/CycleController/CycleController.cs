@@ -92,6 +92,9 @@ namespace CycleController
 
         float fillspeed;
         bool isPowerUp = false;
+        // Power-ups started, in all and of each kind (0 boost, 1 protect, 2 brake).
+        int powerUpCount;
+        int[] powerUpCounts = new int[3];
 
         public GameObject FillerContainer;
         bool isVR = false;
@@ -504,10 +507,13 @@ namespace CycleController
 
         /// <summary>
         /// Shows the power-up at powerUps[index] for time seconds (0 boost, 1 protect, 2 brake),
-        /// then reverts its effect. A time of 0 makes fillspeed infinite.
+        /// then reverts its effect. A time of 0 makes fillspeed infinite. A newer power-up keeps
+        /// the gauge past this one's end, and a newer one of the same kind keeps its effect too.
         /// </summary>
         IEnumerator PowerUpsTime(float time, int index, CycleEnums cycleEnums)
         {
+            int count = ++powerUpCount;
+            int countOfKind = ++powerUpCounts[index];
             fillspeed = 1f / time;
             FillerContainer.transform.DOScale(1, 0.5f);
 
@@ -515,8 +521,13 @@ namespace CycleController
             imgFiller.fillAmount = 0;
             powerUps[index].SetActive(true);
             yield return new WaitForSeconds(time);
-            isPowerUp = false;
-            FillerContainer.transform.DOScale(0, 0.5f);
+            if (count == powerUpCount)
+            {
+                isPowerUp = false;
+                FillerContainer.transform.DOScale(0, 0.5f);
+            }
+            if (countOfKind != powerUpCounts[index])
+                yield break;
 
             powerUps[index].SetActive(false);
 
