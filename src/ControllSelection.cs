@@ -22,7 +22,8 @@ public class ControllSelection : MonoBehaviour {
 			buttons [1].gameObject.transform.GetChild (0).gameObject.SetActive (true);
 			buttons [0].gameObject.transform.GetChild (0).gameObject.SetActive (false);
 		}
-		PlayerPrefs.SetInt ("tilt",1);
+		// A saved choice stays; with none, swap (1) is stored.
+		PlayerPrefs.SetInt ("tilt",PlayerPrefs.GetInt ("tilt",1));
 	}
 
 	public void ControlOpen()

@@ -355,6 +355,8 @@ namespace Game.Tests
             Assert.Equal(0, PlayerPrefs.GetInt("tilt"));
             Assert.True(Find("Tilt").transform.GetChild(0).gameObject.activeSelf);
             Assert.False(Find("Swap").transform.GetChild(0).gameObject.activeSelf);
+            Load("Menu");
+            Assert.Equal(0, PlayerPrefs.GetInt("tilt"));
             Do("call Controls swap");
             Assert.Equal(1, PlayerPrefs.GetInt("tilt"));
             Assert.False(Find("Tilt").transform.GetChild(0).gameObject.activeSelf);
