@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -41,8 +40,6 @@ public class PlayerSelection_Script : MonoBehaviour {
 	public Sprite[] shirtSpriteUnlockedNormal;
 
 
-
-	static Dictionary<string,int> gm;
 
 	void Awake()
 	{

@@ -1,12 +1,9 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
 
 public class finishCheck : MonoBehaviour
 {
-	static Dictionary<string, int> gn;
-
 	void Start()
 	{
 	}
