@@ -79,7 +79,7 @@ public class CycleAI : MonoBehaviour {
     {
         for (int i = 0; i < 30; i++)
         {
-            Vector3 randomPoint = center + UnityEngine.Random.insideUnitSphere * range;
+            Vector3 randomPoint = center + Random.insideUnitSphere * range;
             NavMeshHit hit = new NavMeshHit();
             if (NavMesh.SamplePosition(randomPoint, out hit, 1f, NavMesh.AllAreas))
 

@@ -11,8 +11,8 @@ using System;
 public class GuiController : MonoBehaviour {
     GameObject Terrain1;
     GameObject Terrain2;
-    public UnityEngine.UI.Slider modeSlider;
-    public UnityEngine.GameObject fad;
+    public Slider modeSlider;
+    public GameObject fad;
 
    // VarofGlobal
 
@@ -103,14 +103,14 @@ public class GuiController : MonoBehaviour {
         // steering with the slider at 0. Update later keeps buttonControl in step with the slider.
         if (PlayerPrefs.GetInt("tilt") == 0)
         {
-            GuiController.buttonControl = false;
+            buttonControl = false;
             modeSlider.value = 1;
            
 
         }
         else if (PlayerPrefs.GetInt("tilt") == 1)
         {
-            GuiController.buttonControl = true;
+            buttonControl = true;
             modeSlider.value = 0;
         }
 
@@ -485,7 +485,7 @@ public class GuiController : MonoBehaviour {
 
         //Converting float to int for removing Decimals
 
-        finalDist = System.Convert.ToInt32(distance);
+        finalDist = Convert.ToInt32(distance);
         distanceText.text = finalDist.ToString();
 
         gameOverReasonText.text = strGameOverReason;

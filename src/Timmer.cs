@@ -18,12 +18,12 @@ public class Timmer : MonoBehaviour {
 
 		// isTimeUp starts true outside easy mode, so Update never counts down there; the label
 		// only shows the level's starting time.
-		isTimeUp=PlayerData.Instance.getProperty(PlayerEnum.Mode)==(int)(Mode.EASY_MODE)?false:true;
+		isTimeUp=PlayerData.Instance.getProperty(PlayerEnum.Mode)!=(int)Mode.EASY_MODE;
 		timeForLevel = timeInSec [MainMenu_Script.levelNumber];
 		// Whole seconds split into minutes and seconds, e.g. 125.7 gives 02:05.
 		mint = (int)timeForLevel / 60;
 		sce = (int)timeForLevel % 60;
-		txtTime.text=string.Format ("{0:00}:{1:00}", mint, sce).ToString();
+		txtTime.text=string.Format ("{0:00}:{1:00}", mint, sce);
 	}
 
 	void Update ()
@@ -41,7 +41,7 @@ public class Timmer : MonoBehaviour {
 		timeForLevel = timeForLevel - Time.deltaTime;
 		mint = (int)timeForLevel / 60;
 		sce = (int)timeForLevel % 60;
-		txtTime.text=string.Format ("{0:00}:{1:00}", mint, sce).ToString();
+		txtTime.text=string.Format ("{0:00}:{1:00}", mint, sce);
 		// Casting truncates, so 00:00 is reached while up to one second still remains.
 		if(mint==0 && sce==0)
 		{

@@ -108,7 +108,7 @@ public class UIController : MonoBehaviour {
         pausePnl.SetActive(true);
         SoundManager._instent.playBtnSound();
         levelNumber_pause.text = MainMenu_Script.levelNumber.ToString();
-        time_pause.text = time.txtTime.text.ToString();
+        time_pause.text = time.txtTime.text;
         foreach(GameObject go in forHide)
         {
             go.SetActive(false);
@@ -163,7 +163,7 @@ public class UIController : MonoBehaviour {
         }
         catch(System.Exception ex)
         {
-            Debug.Log(ex.Message.ToString());
+            Debug.Log(ex.Message);
         }
 
     }

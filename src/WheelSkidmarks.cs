@@ -13,8 +13,8 @@ public class WheelSkidmarks : MonoBehaviour
 	
 	void Start ()
 	{
-		skidmarks = skidCaller.GetComponent<Skidmarks>() as Skidmarks;
-        wheel_col = transform.gameObject.GetComponent<WheelCollider>() as WheelCollider;
+		skidmarks = skidCaller.GetComponent<Skidmarks>();
+        wheel_col = transform.gameObject.GetComponent<WheelCollider>();
 	}
 
     void FixedUpdate()

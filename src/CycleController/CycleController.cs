@@ -104,7 +104,7 @@ namespace CycleController
         {
 
             // Mode 1 counts as VR, and FixedUpdate then forces full throttle.
-            isVR= (PlayerData.Instance.getProperty(PlayerEnum.Mode)==1)? true:false;
+            isVR= PlayerData.Instance.getProperty(PlayerEnum.Mode)==1;
 
             // The stored "tilt" value is 0 when missing, so tilt control is the default until
             // something saves a different value.
@@ -254,7 +254,7 @@ namespace CycleController
 
             // handle steering
             var ratio = _rigidbody.velocity.magnitude / _cycleSetting.MaxSpeed;
-            var angel = Mathf.Lerp((float)_cycleSetting.minSpeedSteerAngel, (float)_cycleSetting.maxSpeedSteerAngel, ratio  );
+            var angel = Mathf.Lerp(_cycleSetting.minSpeedSteerAngel, _cycleSetting.maxSpeedSteerAngel, ratio  );
 
           
             if (isMobile)
