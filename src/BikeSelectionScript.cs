@@ -160,7 +160,6 @@ public class BikeSelectionScript : MonoBehaviour
 
             case "Back":
                 this.gameObject.SetActive(false);
-                this.gameObject.SetActive(false);
                 Menu.SetActive(true);
                 MainMenuBike.SetActive(true);
                 backGroundPlane.SetActive(true);

@@ -627,7 +627,6 @@ public class GuiController : MonoBehaviour {
                     Time.timeScale = 1;
                     LevelSelection_Script.loadedLevelName = "Menu";
                     loadingPanel.SetActive(true);
-                    loadingPanel.SetActive(true);
 
                 }
                 else if (MainMenu_Script.levelNumber > 8 && MainMenu_Script.levelNumber <= 16)
