@@ -18,8 +18,8 @@ public class ModeSelection : MonoBehaviour {
 	public void NormalMode()
 	{
 		SoundManager._instent.playBtnSound ();
-		// Mode 0 is normal play and VR mode stores 1, kept in PlayerPrefs under the enum name.
-		PlayerData.Instance.setProperty (PlayerEnum.Mode,0);
+		// Normal play stores EASY_MODE (0) and VR mode 1, kept in PlayerPrefs under the enum name.
+		PlayerData.Instance.setProperty (PlayerEnum.Mode,(int)Mode.EASY_MODE);
 
 		LevelSelection_Script.loadedLevelName = "_Mountain Game 1" ;
 		if (loadingObj) {
