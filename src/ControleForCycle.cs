@@ -23,7 +23,7 @@ public class ControleForCycle : MonoBehaviour
 
     public AudioClip impact;
     private AudioSource audio;
-    bool variable;
+    bool playImpact;
 
     public bool mouseDown;
     public GameObject MaincamAudio;
@@ -36,11 +36,11 @@ public class ControleForCycle : MonoBehaviour
     {
         Time.timeScale = 1;
         PlayerPrefs.SetString("started", "no");
-        StartCoroutine(StarDrive());
+        StartCoroutine(StartDrive());
         MaincamAudio.GetComponent<AudioSource>().enabled = false;
         audio = GetComponent<AudioSource>();
         mouseDown = false;
-        variable = false;
+        playImpact = false;
         GuiController.gameOver = false;
         rb = rbcycle.gameObject.GetComponent<Rigidbody>();
     }
@@ -49,7 +49,7 @@ public class ControleForCycle : MonoBehaviour
     /// After one second, forces forward motion and marks the race as started even without player
     /// input.
     /// </summary>
-    IEnumerator StarDrive()
+    IEnumerator StartDrive()
     {
         Debug.Log("Drived Called");
         yield return new WaitForSeconds(1f);
@@ -135,14 +135,14 @@ public class ControleForCycle : MonoBehaviour
         {
             if (rb.velocity.magnitude <= 24)
             {
-                variable = true;
+                playImpact = true;
             }
         }
 
-        if (variable)
+        if (playImpact)
         {
             audio.PlayOneShot(impact);
-            variable = false;
+            playImpact = false;
         }
     }
 

@@ -8,7 +8,7 @@ using UnityEngine.AI;
 [RequireComponent(typeof(NavMeshAgent))]
 public class CycleAI : MonoBehaviour {
  
-    NavMeshAgent _NavMashAgent;
+    NavMeshAgent _NavMeshAgent;
     public GameObject _Target;
     NavMeshPath meshPath;
     NavMeshObstacle _navObs;
@@ -22,12 +22,12 @@ public class CycleAI : MonoBehaviour {
     bool isBlock;
     NavMeshHit hit;
     void Start () {
-        _NavMashAgent = GetComponent<NavMeshAgent>();
+        _NavMeshAgent = GetComponent<NavMeshAgent>();
         _navObs = GetComponent<NavMeshObstacle>();
         _navObs.enabled = false;
         // The agent's own destination is set once here; the recomputed meshPath is only drawn and
         // never fed back to the agent.
-        _NavMashAgent.SetDestination(_Target.transform.position);
+        _NavMeshAgent.SetDestination(_Target.transform.position);
         searchTime = 0f; //Set timer to 0
         meshPath = new NavMeshPath(); //initialize NavMeshPath
     }
@@ -62,7 +62,7 @@ public class CycleAI : MonoBehaviour {
 
 
         Vector3 point;
-        if (getRandomPont(transform.position, range, out point))
+        if (getRandomPoint(transform.position, range, out point))
         {
             Debug.DrawRay(point, Vector3.up, Color.blue, 1f);// just for visualize
         }
@@ -75,7 +75,7 @@ public class CycleAI : MonoBehaviour {
     /// Makes up to 30 attempts to find a navmesh point within range of center, snapping each random
     /// point to the mesh within 1 unit; returns false with Vector3.zero if none is found.
     /// </summary>
-    bool getRandomPont(Vector3 center, float range, out Vector3 result)
+    bool getRandomPoint(Vector3 center, float range, out Vector3 result)
     {
         for (int i = 0; i < 30; i++)
         {

@@ -32,14 +32,14 @@ public class PlayerController : MonoBehaviour {
 
         if (isGameOver)
             return;
-        int MaiTextureIndex = TerrainSurface.GetMainTexture(transform.position);
+        int mainTextureIndex = TerrainSurface.GetMainTexture(transform.position);
         // The clip is switched only when the texture changes; switching every frame would restart
         // it each time.
-        if (lastIndex != MaiTextureIndex)
+        if (lastIndex != mainTextureIndex)
         {
-            lastIndex = MaiTextureIndex;
+            lastIndex = mainTextureIndex;
             // Index 1 plays grass and every other index plays dirt.
-            if (MaiTextureIndex == 1)
+            if (mainTextureIndex == 1)
             {
                 SoundManager._instent.playGrassSound();
             }
@@ -72,12 +72,12 @@ public class PlayerController : MonoBehaviour {
         if (collision.collider.gameObject.CompareTag("Stone") && !isGameOver)
         {
             cc.playCrashAnimation();
-            StartCoroutine(waitForCrachAnim());
+            StartCoroutine(waitForCrashAnim());
         }
     }
 
 
-    IEnumerator waitForCrachAnim()
+    IEnumerator waitForCrashAnim()
     {
         // Set first so terrain sound switching stops and cannot replace the crash sound.
         isGameOver = true;

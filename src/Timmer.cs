@@ -6,24 +6,24 @@ public class Timmer : MonoBehaviour {
 	public float[] timeInSec;
 	public TextMesh txtTime;
 	public float timeForLevel;
-	int mint, sce;
+	int minutes, seconds;
 	public bool isTimeUp;
 	bool isSoundPlaying;
-	AudioSource _audioSourcs;
+	AudioSource _audioSource;
 
 	void Start ()
 	{
 		isSoundPlaying = false;
-		_audioSourcs = GetComponent<AudioSource>();
+		_audioSource = GetComponent<AudioSource>();
 
 		// isTimeUp starts true outside easy mode, so Update never counts down there; the label
 		// only shows the level's starting time.
 		isTimeUp=PlayerData.Instance.getProperty(PlayerEnum.Mode)!=(int)Mode.EASY_MODE;
 		timeForLevel = timeInSec [MainMenu_Script.levelNumber];
 		// Whole seconds split into minutes and seconds, e.g. 125.7 gives 02:05.
-		mint = (int)timeForLevel / 60;
-		sce = (int)timeForLevel % 60;
-		txtTime.text=string.Format ("{0:00}:{1:00}", mint, sce);
+		minutes = (int)timeForLevel / 60;
+		seconds = (int)timeForLevel % 60;
+		txtTime.text=string.Format ("{0:00}:{1:00}", minutes, seconds);
 	}
 
 	void Update ()
@@ -39,18 +39,18 @@ public class Timmer : MonoBehaviour {
 	void TimeCalculation()
 	{
 		timeForLevel = timeForLevel - Time.deltaTime;
-		mint = (int)timeForLevel / 60;
-		sce = (int)timeForLevel % 60;
-		txtTime.text=string.Format ("{0:00}:{1:00}", mint, sce);
+		minutes = (int)timeForLevel / 60;
+		seconds = (int)timeForLevel % 60;
+		txtTime.text=string.Format ("{0:00}:{1:00}", minutes, seconds);
 		// Casting truncates, so 00:00 is reached while up to one second still remains.
-		if(mint==0 && sce==0)
+		if(minutes==0 && seconds==0)
 		{
 			isTimeUp=true;
 			GameEvents.SendMessage(GameState.GameOverWithTime, this);
 		}
 
 		// isSoundPlaying keeps the warning coroutine from starting again each frame.
-		if(mint == 0 && sce<5 && !isSoundPlaying)
+		if(minutes == 0 && seconds<5 && !isSoundPlaying)
 		{
 			txtTime.color = Color.red; 
 			AudioListener.volume =1f;
@@ -63,9 +63,9 @@ public class Timmer : MonoBehaviour {
 	IEnumerator playTimerSound()
 	{
 		// Each pass blinks red then white over one second until the shown seconds reach zero.
-		while(sce > 0)
+		while(seconds > 0)
 		{
-			_audioSourcs.Play ();
+			_audioSource.Play ();
 			txtTime.color = Color.red;                
 
 			yield return new WaitForSeconds(.5f);

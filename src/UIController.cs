@@ -54,9 +54,9 @@ public class UIController : MonoBehaviour {
 
 
         float remainingTime = time.getRemainingSec();
-        float persentage = (remainingTime / totalTime) * 100;
-        persentage *= 10;
-        return (int)persentage;
+        float percentage = (remainingTime / totalTime) * 100;
+        percentage *= 10;
+        return (int)percentage;
     }
     void NotificationHandler(GameState gameState, MonoBehaviour monoBehaviour)
     {

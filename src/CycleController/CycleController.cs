@@ -79,7 +79,7 @@ namespace CycleController
         CycleMobileUI boostPaddel;
         CycleMobileUI leftTrunPaddel;
         CycleMobileUI rightTrunPaddel;
-        CycleMobileUI racePaddelTile;
+        CycleMobileUI racePaddelTilt;
         CycleMobileUI breakPaddelTilt;
 
 
@@ -140,14 +140,14 @@ namespace CycleController
             leftTrunPaddel = _MobileUI._leftTrun.GetComponent<CycleMobileUI>();
             rightTrunPaddel = _MobileUI._rightTrun.GetComponent<CycleMobileUI>();
 
-            racePaddelTile = _MobileUI._raceBtnTilt.GetComponent<CycleMobileUI>();
+            racePaddelTilt = _MobileUI._raceBtnTilt.GetComponent<CycleMobileUI>();
             breakPaddelTilt = _MobileUI._breakBtnTilt.GetComponent<CycleMobileUI>();
 
             // In tilt mode the tilt buttons replace the race and brake paddles, so every later
             // read of racePaddel and brakePaddel uses the tilt buttons.
             if (isTilt)
             {
-                racePaddelTile.gameObject.SetActive(true);
+                racePaddelTilt.gameObject.SetActive(true);
                 breakPaddelTilt.gameObject.SetActive(true);
                 leftTrunPaddel.gameObject.SetActive(false);
                 rightTrunPaddel.gameObject.SetActive(false);
@@ -254,7 +254,7 @@ namespace CycleController
 
             // handle steering
             var ratio = _rigidbody.velocity.magnitude / _cycleSetting.MaxSpeed;
-            var angel = Mathf.Lerp(_cycleSetting.minSpeedSteerAngel, _cycleSetting.maxSpeedSteerAngel, ratio  );
+            var angle = Mathf.Lerp(_cycleSetting.minSpeedSteerAngel, _cycleSetting.maxSpeedSteerAngel, ratio  );
 
           
             if (isMobile)
@@ -263,24 +263,24 @@ namespace CycleController
                 {
                     var inputIOS = Input.acceleration.x; //  for Ios
 
-                    angel *= inputIOS;
-                    Steer(angel);
+                    angle *= inputIOS;
+                    Steer(angle);
                 }
                 else
                 {
                     // Right minus left gives a value from -1 to 1; pressing both cancels out.
                     var MobileInput = rightTrunPaddel.input + (-leftTrunPaddel.input); // for Android
 
-                    angel *= MobileInput;
-                    Steer(angel);
+                    angle *= MobileInput;
+                    Steer(angle);
                 }
             }
             else
             {
                 var hAngle = Input.GetAxis("Horizontal"); //for keyboard
 
-                angel *= hAngle;
-                Steer(angel);
+                angle *= hAngle;
+                Steer(angle);
             }
 
             BalancingCycle();
@@ -382,8 +382,8 @@ namespace CycleController
                 //only back wheels are motor Rear Drive
                 info.backWheelCollider.motorTorque = _cycleSetting.PadelPower * speed;
 
-                ViualsWheels(info.frontWheelCollider, info.frontWheelTransforms);
-                ViualsWheels(info.backWheelCollider, info.backWheelTransforms);
+                VisualsWheels(info.frontWheelCollider, info.frontWheelTransforms);
+                VisualsWheels(info.backWheelCollider, info.backWheelTransforms);
             }
         }
 
@@ -392,7 +392,7 @@ namespace CycleController
         /// <summary>
         /// Copies only rotation; the wheel meshes keep their own position.
         /// </summary>
-        void ViualsWheels(WheelCollider _Collider, Transform wheels)
+        void VisualsWheels(WheelCollider _Collider, Transform wheels)
         {
             Vector3 Pos;
             Quaternion Rot;
@@ -402,18 +402,18 @@ namespace CycleController
             wheels.transform.rotation = Rot;
         }
 
-        void Steer(float angel)
+        void Steer(float angle)
         {        
             _Animator.SetBool("RideLoop_Medium_01", true);
             _Animator.SetBool("leftTurn", false);
             _Animator.SetBool("rightTurn", false);
             // The animation uses a ±0.5 dead zone; the wheel itself gets twice the angle.
-            if (angel>0.5)
+            if (angle>0.5)
             {
                 _Animator.SetBool("rightTurn", true);
             }
 
-            if (angel < -0.5)
+            if (angle < -0.5)
             {        
                 _Animator.SetBool("leftTurn", true);
             }
@@ -422,7 +422,7 @@ namespace CycleController
             foreach (WheelInfo info in wheels)
             {   //only FrontWheels are steer Rear Drive
         
-                info.frontWheelCollider.steerAngle = angel * 2;
+                info.frontWheelCollider.steerAngle = angle * 2;
             }
         }
 
