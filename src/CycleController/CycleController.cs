@@ -288,9 +288,7 @@ namespace CycleController
         //for speedometer 
         void speedometer(float cs)
         {
-            float speed = cs;
-
-            speed = speed / _cycleSetting.MaxSpeed;
+            float speed = cs / _cycleSetting.MaxSpeed;
             if (speed >= 0)
             {
                 rot = Mathf.Lerp(0.0f, 180.0f, speed);
