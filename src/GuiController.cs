@@ -59,7 +59,7 @@ public class GuiController : MonoBehaviour {
     public Text totalScoreText;
     public Text gameOverReasonText;
     public static string strGameOverReason;
-    bool isMissionCompleteApear;
+    bool isMissionCompleteAppear;
     public static bool isPauseOpen, isPauseClose;
 
     public AudioClip[] typingSound;
@@ -131,7 +131,7 @@ public class GuiController : MonoBehaviour {
         pause = false;
         gameOver = false;
         missionComplete = false;
-        isMissionCompleteApear = false;
+        isMissionCompleteAppear = false;
         PlayerPrefs.SetInt("missionComplete", 0);
 
 
@@ -261,12 +261,12 @@ public class GuiController : MonoBehaviour {
             GamePlayPanel.SetActive(false);
             controlPanel.SetActive(false);
             OnWinBrakes();
-            // isMissionCompleteApear makes the win dialog and the bonus calculation run once,
+            // isMissionCompleteAppear makes the win dialog and the bonus calculation run once,
             // although this branch is reached every frame.
-            if (isMissionCompleteApear == false)
+            if (isMissionCompleteAppear == false)
             {
-                isMissionCompleteApear = true;
-                MissionCompleteDialogueApear();
+                isMissionCompleteAppear = true;
+                MissionCompleteDialogueAppear();
                 missionBonus();
                 speedBonus();
                 airTimeBonus();
@@ -366,7 +366,7 @@ public class GuiController : MonoBehaviour {
        
     }
 
-    void MissionCompleteDialogueApear()
+    void MissionCompleteDialogueAppear()
     {
         // Each tournament win moves the stored round up by one, until it reaches 5. Knockout_Cycle
         // reads this round to remove beaten rivals. Other round values are left as they are.

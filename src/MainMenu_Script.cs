@@ -85,7 +85,7 @@ public class MainMenu_Script : MonoBehaviour
             case "Play":
 
                 LevelSelectionPnl.SetActive(true);
-                unloclLevel(LevelSelectionPnl.transform.GetChild(0).gameObject);
+                unlockLevel(LevelSelectionPnl.transform.GetChild(0).gameObject);
                 break;
 
             case "Rate":
@@ -138,7 +138,7 @@ public class MainMenu_Script : MonoBehaviour
     /// children 8, 9 and 10. The panel needs at least 8 plus that many children, or GetChild
     /// throws.
     /// </summary>
-    void unloclLevel(GameObject LevelPnl)
+    void unlockLevel(GameObject LevelPnl)
     {
         int completedLevels = GameStateManager._instance().getCompleteLevel();
         for (int i = 0; i < completedLevels; i++)
@@ -147,9 +147,9 @@ public class MainMenu_Script : MonoBehaviour
         }
     }
     #region exitDailogue
-    public void isExit(string agr)
+    public void isExit(string arg)
     {
-        switch (agr)
+        switch (arg)
         {
             case "yes":
                 // Application.Quit has no effect in the editor.

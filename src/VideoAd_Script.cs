@@ -77,7 +77,7 @@ public class VideoAd_Script : MonoBehaviour
 	public void VideoAd()
 	{ 
 		ShowOptions options = new ShowOptions();
-		options.resultCallback = AdCallbackhanler;
+		options.resultCallback = AdCallbackHandler;
 		if (Advertisement.IsReady())
 		{
 			Advertisement.Show("rewardedVideo", options);
@@ -109,7 +109,7 @@ public class VideoAd_Script : MonoBehaviour
 		popupoff.SetActive(false);
 		
 		ShowOptions options = new ShowOptions();
-		options.resultCallback = AdCallbackhanlerBikeOpen;
+		options.resultCallback = AdCallbackHandlerBikeOpen;
 		if (Advertisement.IsReady())
 		{
 			Advertisement.Show("rewardedVideo", options);
@@ -135,7 +135,7 @@ public class VideoAd_Script : MonoBehaviour
 	{
 		popupoff.SetActive(false);
 		ShowOptions options = new ShowOptions();
-		options.resultCallback = AdCallbackhanlerCycleeOpen;
+		options.resultCallback = AdCallbackHandlerCycleOpen;
 		if (Advertisement.IsReady())
 		{
 			Advertisement.Show("rewardedVideo", options);
@@ -161,7 +161,7 @@ public class VideoAd_Script : MonoBehaviour
 	/// <summary>
 	/// Only a Finished result pays. Skipped or Failed views grant nothing.
 	/// </summary>
-	void AdCallbackhanler(ShowResult result)
+	void AdCallbackHandler(ShowResult result)
 	{
 		if (result == ShowResult.Finished)
 		{
@@ -183,7 +183,7 @@ public class VideoAd_Script : MonoBehaviour
 
 
 
-	void AdCallbackhanlerBikeOpen(ShowResult result)
+	void AdCallbackHandlerBikeOpen(ShowResult result)
 	{      
 		if (result == ShowResult.Finished)
 		{   
@@ -196,7 +196,7 @@ public class VideoAd_Script : MonoBehaviour
 	/// Unlocks the selected bike for a finished video, but only for indexes 1 to 3. It marks the
 	/// bike purchased and makes it the current PlayerBike.
 	/// </summary>
-	void AdCallbackhanlerCycleeOpen(ShowResult result)
+	void AdCallbackHandlerCycleOpen(ShowResult result)
 	{
 		if (result == ShowResult.Finished)
 		{
