@@ -266,16 +266,16 @@ public class BikeSelectionScript : MonoBehaviour
     {
         BycycleIndex--;
 
-        if ((BycycleIndex) < bicyclesArray.Length - 1)
+        if (BycycleIndex < bicyclesArray.Length - 1)
         {
 
             btnNext.SetActive(true);
         }
-        if ((BycycleIndex) < 0)
+        if (BycycleIndex < 0)
         {
             BycycleIndex = bicyclesArray.Length - 1;
         }
-        if ((BycycleIndex) == 0)
+        if (BycycleIndex == 0)
         {
             btnPrev.SetActive(false);
         }

@@ -353,7 +353,7 @@ public class GuiController : MonoBehaviour {
 
         GameObject.Find("lbl_TotalScore").transform.localScale = new Vector2(1, 1);
         GameObject.Find("totalScore").transform.localScale = new Vector2(1, 1);
-        if (!(gameOver == true))
+        if (!gameOver)
         {
             totalBonusInv();
         }

@@ -269,7 +269,7 @@ namespace CycleController
                 else
                 {
                     // Right minus left gives a value from -1 to 1; pressing both cancels out.
-                    var MobileInput = rightTrunPaddel.input + (-leftTrunPaddel.input); // for Android
+                    var MobileInput = rightTrunPaddel.input - leftTrunPaddel.input; // for Android
 
                     angle *= MobileInput;
                     Steer(angle);
